@@ -13,7 +13,6 @@ using Garretor.Dispenser.Extensions;
 using Garretor.Dispenser.Managers.ProcessUPHs;
 using Garretor.Dispenser.UI.Forms.ProcessDatas;
 using Garretor.Dispenser.UI.UserControls.Pages;
-using Garretor.Extensions.Windows.Forms;
 using Garretor.Logging;
 using Garretor.Windows;
 using Garretor.Windows.Forms;
@@ -1038,7 +1037,7 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                         && w.CreationTime <= endTime
                         && w.WaitStartTime != null
                         && w.WaitEndTime != null
-                        && w.LinkType == 1).ToSql();
+                        && w.LinkType == Enums.LinkType.DownStream).ToSql();
 
                 var outDComeing = GlobalManager.Instance.FreeSql.Select<Entities.LinkWaits.LinkWaitEntity>()
                     .WithSql(sqld)

@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace Garretor.Windows.Forms
+{
+    public class ThemeForm : Form
+    {
+        public ThemeForm()
+        {
+            ForeColor = Theme.CurrentTheme.FormForeColor;
+        }
+    }
+}
