@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using FreeSql;
+using Garretor.Dispenser.Managers.ProcessUPHs;
 
 namespace Garretor.Dispenser.UI
 {
@@ -26,6 +27,7 @@ namespace Garretor.Dispenser.UI
             DispConfig = dispConfig;
             FreeSql = new FreeSqlBuilder().UseConnectionString(DataType.Sqlite, dispConfig.ConnectionString).Build();
             FreeSql.Ado.ExecuteNonQuery(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema.sql")));
+            _managers["ProcessUPHManager"] = new ProcessUPHManager(FreeSql, dispConfig.Work.Gradation);
         }
 
         public T GetManager<T>(string name)

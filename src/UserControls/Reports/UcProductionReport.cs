@@ -872,15 +872,15 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
 
         #region UPH
         /// <summary>
-        /// Live update of one row. Item1 is the time, Item2 the OK count and Item3 the NG count. A
-        /// row matches only when its CurrentTime equals the bare two-digit hour of Item1. Otherwise
-        /// nothing changes.
+        /// Live update of one row. Item1 is the UPH group's start, Item2 the OK count and Item3 the
+        /// NG count. A row matches only when its CurrentTime equals Item1 as "HH:mm", the bucket
+        /// start at the Gradation minute. Otherwise nothing changes.
         /// </summary>
         private void ProcessUPHManager_OnHourUPHRefresh(object sender, Tuple<DateTime, int, int> e)
         {
             try
             {
-                var newData = _dataList.Where(x => x.CurrentDate == e.Item1.ToString("yyyy-MM-dd") && x.CurrentTime == e.Item1.ToString("HH")).FirstOrDefault();
+                var newData = _dataList.Where(x => x.CurrentDate == e.Item1.ToString("yyyy-MM-dd") && x.CurrentTime == e.Item1.ToString("HH:mm")).FirstOrDefault();
                 if (newData != null)
                 {
                     // First() throws if there is no Total row. The catch below logs that and
