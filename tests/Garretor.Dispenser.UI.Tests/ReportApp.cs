@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Garretor.Dispenser.Entities.Reports;
+using Garretor.Dispenser.Enums;
 using Garretor.Dispenser.Managers.ProcessUPHs;
 using Garretor.Dispenser.UI.UserControls.Reports;
 using Garretor.Internationalization;
@@ -79,6 +80,17 @@ namespace Garretor.Dispenser.UI.Tests
         {
             Execute("INSERT INTO ProcessUPHEntity (CreationTime, UPHGroup, OKQuantity, NGQuantity) VALUES (@Time, @Group, @OK, @NG)",
                 new { Time = groupStart, Group = groupStart.ToString("HHmm"), OK = ok, NG = ng });
+        }
+
+        public void AddWait(LinkType linkType, DateTime start, DateTime end)
+        {
+            Execute("INSERT INTO LinkWaitEntity (CreationTime, LinkType, WaitStartTime, WaitEndTime) VALUES (@Start, @LinkType, @Start, @End)",
+                new { LinkType = linkType, Start = start, End = end });
+        }
+
+        public void AddStatus(DateTime time, EQPStatusType status)
+        {
+            Execute("INSERT INTO EQPCurrentStatusEntity (CurrentTime, Status) VALUES (@Time, @Status)", new { Time = time, Status = status });
         }
 
         public T Field<T>(string name)

@@ -985,11 +985,12 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                 DateTime intStartTime = DateTime.Parse($"{startTime:yyyy-MM-dd HH}:{GlobalManager.Instance.DispConfig.Work.Gradation}:00");
                 // Hour marks run from the first bucket start to one hour past endTime. Example
                 // with Gradation "30", start 07:45 and end 10:00: 07:30, 08:30, 09:30 and 10:30. A
-                // mark is added only when some fetched record lies at or before it.
+                // mark is added only when some fetched record lies at or before it, and takes the
+                // status of the latest such record, the one in force at the mark.
                 for (DateTime dt = intStartTime; dt <= endTime.AddHours(1); dt = dt.AddHours(1))
                 {
                     DateTime tmpTime = DateTime.Parse($"{dt:yyyy-MM-dd HH}:{GlobalManager.Instance.DispConfig.Work.Gradation}:00");
-                    var tmp = resultList.FirstOrDefault(f => f.CurrentTime <= tmpTime);
+                    var tmp = resultList.LastOrDefault(f => f.CurrentTime <= tmpTime);
                     if (tmp != null)
                     {
                         newList.Add(new EQPCurrentStatusEntity()
