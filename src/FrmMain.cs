@@ -15,7 +15,7 @@ namespace Garretor.Dispenser.UI
     {
         public FrmMain()
         {
-            Text = "Garretor Dispenser";
+            Text = "Dispenser";
             ClientSize = new Size(1000, 700);
 
             var menu = new MenuStrip();

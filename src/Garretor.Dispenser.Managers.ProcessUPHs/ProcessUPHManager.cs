@@ -52,7 +52,9 @@ namespace Garretor.Dispenser.Managers.ProcessUPHs
                 {
                     _freeSql.Ado.ExecuteNonQuery("INSERT INTO ProcessUPHEntity (CreationTime, UPHGroup, OKQuantity, NGQuantity) VALUES (@CreationTime, @UPHGroup, @OK, @NG)", parms);
                 }
-                group = _freeSql.Select<ProcessUPHEntity>().Where(w => w.CreationTime == groupStart).ToList<ProcessUPHEntity>("OKQuantity,NGQuantity").First();
+                group = _freeSql.Select<ProcessUPHEntity>()
+                    .WithSql("SELECT OKQuantity, NGQuantity FROM ProcessUPHEntity WHERE CreationTime = @CreationTime", parms)
+                    .ToList<ProcessUPHEntity>("OKQuantity,NGQuantity").First();
 
                 if (isOK) _okCount++;
                 else _ngCount++;

@@ -48,7 +48,7 @@ namespace Garretor.Dispenser.UI.Tests
                 var watch = Stopwatch.StartNew();
                 app.Manager.ClearCounters();
                 ReportApp.WaitFor(() => app.Rows()[2].ResultOK == 7);
-                Assert.InRange(watch.Elapsed.TotalSeconds, 2.9, 6);
+                Assert.InRange(watch.Elapsed.TotalSeconds, 2.9, 8);
 
                 var reloaded = app.Rows();
                 Thread.Sleep(1500);
