@@ -22,7 +22,14 @@ namespace Garretor.Dispenser.Entities.Pages
 
         public DateTime StartDateTime => PageIndex <= 1 ? RangeStart : FirstHour.AddHours(PageSize * (PageIndex - 1));
 
-        public DateTime EndDateTime => FirstHour.AddHours(PageSize * PageIndex) < RangeEnd ? FirstHour.AddHours(PageSize * PageIndex) : RangeEnd;
+        public DateTime EndDateTime
+        {
+            get
+            {
+                var pageEnd = FirstHour.AddHours(PageSize * PageIndex);
+                return pageEnd < RangeEnd ? pageEnd : RangeEnd;
+            }
+        }
 
         /// <summary>
         /// Rows on the pages before this one.
