@@ -33,7 +33,9 @@ namespace Garretor.Dispenser.UI.Tests
                 Assert.Equal(night, app.Range());
 
                 ReportApp.OnUi(() => combo.SelectedIndex = 0);
-                bool inDay = DateTime.Now >= DateTime.Today.AddHours(7) && DateTime.Now <= DateTime.Today.AddHours(19);
+                var now = DateTime.Now;
+                if (now > DateTime.Today.AddHours(19)) night = Tuple.Create(DateTime.Today.AddHours(19), DateTime.Today.AddHours(31));
+                bool inDay = now >= DateTime.Today.AddHours(7) && now <= DateTime.Today.AddHours(19);
                 Assert.Equal(inDay ? Tuple.Create(DateTime.Today.AddHours(7), DateTime.Today.AddHours(19)) : night, app.Range());
             }
         }

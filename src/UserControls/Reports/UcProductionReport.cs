@@ -208,8 +208,7 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                     _processUPHManager.OnBatchUPHRefresh += ProcessUPHManager_OnClearRefresh;
                     _processUPHManager.OnProcessUPHRefresh += ProcessUPHManager_OnClearRefresh;
 
-                    // Both buttons are re-enabled here. This is also the only other way BtnChart
-                    // comes back if a chart load produced no form.
+                    // Both buttons are re-enabled here, also while a chart is open.
                     BtnSearch.Enabled = true;
                     BtnChart.Enabled = true;
                 }
@@ -298,10 +297,15 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                     else
                     {
                         // For any other value, the shift is chosen by the current time. Example:
-                        // at 03:00 this picks yesterday 19:00 to today 07:00.
+                        // at 03:00 this picks yesterday 19:00 to today 07:00, and at 21:00 today
+                        // 19:00 to tomorrow 07:00.
                         if (now >= dayStart && now <= dayEnd)
                         {
                             SetDtpDateTime(dayStart, dayEnd);
+                        }
+                        else if (now > dayEnd)
+                        {
+                            SetDtpDateTime(nightStart.AddDays(1), nightEnd.AddDays(1));
                         }
                         else
                         {
@@ -396,7 +400,8 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
 
         /// <summary>
         /// Opens or refreshes the chart form. BtnChart stays disabled until the form raises
-        /// OnClosedClick, or until the control becomes visible again.
+        /// OnClosedClick, until the control becomes visible again, or, when no chart comes of the
+        /// load, until the load ends.
         /// </summary>
         private async void BtnChart_Click(object sender, EventArgs e)
         {
@@ -440,7 +445,7 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                            this.BeginInvoke(() =>
                            {
                                // A null result means validation failed or an error was already
-                               // shown, so no chart opens.
+                               // shown, so no chart opens and BtnChart comes back at once.
                                if (task.Result != null)
                                {
                                    // An open chart is reloaded with the new data instead of a
@@ -462,6 +467,7 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                                        frmProductionReportChart.Show(ParentForm);
                                    }
                                }
+                               else BtnChart.Enabled = true;
                            });
                        });
                    });
@@ -570,11 +576,12 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                     }
                     var noRunTime = TimeSpan.FromMilliseconds((long)noRunList.Sum(s => s.DurationTimeSpan.TotalMilliseconds));
                     var runTime = new TimeSpan(0, 0, 0);
-                    // Running time is the hour minus idle and both waits, and it stays zero once
-                    // those reach an hour. Example: 10 min idle plus 5 and 5 min waits give 40 min
-                    // running.
-                    if ((noRunTime + upStreamTime + downStreamTime).TotalHours < 1)
-                        runTime = new TimeSpan(1, 0, 0) - (noRunTime + upStreamTime + downStreamTime);
+                    // Running time is the hour's part inside the range minus idle and both waits,
+                    // and it stays zero once those reach it. Example: 10 min idle plus 5 and 5 min
+                    // waits give 40 min running in a whole hour, 10 min in a range starting at :30.
+                    var hourTime = (eTime < endTime ? eTime : endTime) - (sTime > startTime ? sTime : startTime);
+                    if (noRunTime + upStreamTime + downStreamTime < hourTime)
+                        runTime = hourTime - (noRunTime + upStreamTime + downStreamTime);
 
                     // Rows are matched on date and on the "HHmm" key without a colon. Example:
                     // hour 7 with Gradation "30" matches a CurrentTime containing "0730".
@@ -600,7 +607,7 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                             DownStreamWait = downStreamTime,
                             IdleTime = noRunTime,
                             RunningTime = runTime,
-                            Efficency = GetEfficency(noRunTime, runTime)
+                            Efficency = GetEfficency(noRunTime + upStreamTime + downStreamTime, runTime)
                         });
                     }
                     else
@@ -809,7 +816,8 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                 // Maps a minute "HH:mm" to the Gradation bucket that contains it, as "hhmm"
                 // without a colon. Minutes before the Gradation minute belong to the previous
                 // hour's bucket. Example with Gradation 30: 08:15 becomes "0730" and 08:45 becomes
-                // "0830".
+                // "0830". After midnight that bucket is the previous day's: 00:15 becomes "2330",
+                // and the row's CurrentDate moves back one day.
                 var dateTimeFunc = new Func<ProductionReportModel, (string iTime, int resOK, int resNG)>((item) =>
                 {
                     //小时换算成刻度
@@ -821,12 +829,17 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                     if (_startTime < _endTime)
                     {
                         _endTime -= new TimeSpan(1, 0, 0);
+                        if (_endTime < TimeSpan.Zero)
+                        {
+                            _endTime += new TimeSpan(24, 0, 0);
+                            item.CurrentDate = DateTime.Parse(item.CurrentDate).AddDays(-1).ToString("yyyy-MM-dd");
+                        }
                     }
                     return (_endTime.ToString(@"hhmm"), item.ResultOK, item.ResultNG);
                 });
-                // Merges consecutive minute rows of the same bucket into the earlier row and
-                // removes the later one. Only neighbours are compared, so rows of one bucket must
-                // arrive next to each other.
+                // Merges consecutive minute rows of the same bucket and date into the earlier row
+                // and removes the later one. Only neighbours are compared, so rows of one bucket
+                // must arrive next to each other.
                 if (result.Count > 0)
                 {
                     var tmpResult = dateTimeFunc(result[0]);
@@ -839,7 +852,7 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                     while (i < result.Count)
                     {
                         tmpResult = dateTimeFunc(result[i]);
-                        if (result[i - 1].CurrentTime != tmpResult.iTime)
+                        if (result[i - 1].CurrentTime != tmpResult.iTime || result[i - 1].CurrentDate != result[i].CurrentDate)
                         {
                             result[i].CurrentTime = tmpResult.iTime;
                             result[i].ResultOK = tmpResult.resOK;
@@ -874,12 +887,18 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
         /// <summary>
         /// Live update of one row. Item1 is the UPH group's start, Item2 the OK count and Item3 the
         /// NG count. A row matches only when its CurrentTime equals Item1 as "HH:mm", the bucket
-        /// start at the Gradation minute. Otherwise nothing changes.
+        /// start at the Gradation minute. Otherwise nothing changes. The rows are read and changed
+        /// on the UI thread, where a load refills them.
         /// </summary>
         private void ProcessUPHManager_OnHourUPHRefresh(object sender, Tuple<DateTime, int, int> e)
         {
             try
             {
+                if (DgvMain.InvokeRequired)
+                {
+                    DgvMain.BeginInvoke(() => ProcessUPHManager_OnHourUPHRefresh(sender, e));
+                    return;
+                }
                 var newData = _dataList.Where(x => x.CurrentDate == e.Item1.ToString("yyyy-MM-dd") && x.CurrentTime == e.Item1.ToString("HH:mm")).FirstOrDefault();
                 if (newData != null)
                 {
@@ -1126,7 +1145,7 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                 var TimeAddWork = new Action<LinkWaitModel, List<LinkWaitModel>>((item, group) =>
                 {
                     var lastData = group.LastOrDefault();
-                    if (lastData != null && lastData.WaitStartTime.Hour == item.WaitStartTime.Hour)
+                    if (lastData != null && lastData.WaitStartTime.Date == item.WaitStartTime.Date && lastData.WaitStartTime.Hour == item.WaitStartTime.Hour)
                     {
                         if (lastData.WaitEndTime.Value < item.WaitStartTime)
                         {
@@ -1138,8 +1157,8 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                             if (FreeSqlGlobalExpressionCallExtensions.BetweenEnd(item.WaitStartTime, lastData.WaitStartTime, (DateTime)lastData.WaitEndTime) &&
                                 item.WaitEndTime > lastData.WaitEndTime)
                             {
+                                lastData.DurationTimeSpan += item.WaitEndTime - lastData.WaitEndTime;
                                 lastData.WaitEndTime = item.WaitEndTime;
-                                lastData.DurationTimeSpan += item.WaitEndTime - item.WaitEndTime;
                             }
                             else
                             {
@@ -1196,7 +1215,7 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                             sTime = eTime;
                         }
                     }
-                    else if (item.WaitEndTime.Value.Hour > item.WaitStartTime.Hour)
+                    else if (item.WaitEndTime.Value.Hour > item.WaitStartTime.Hour || item.WaitEndTime.Value.Date > item.WaitStartTime.Date)
                     {
                         var sTime = item.WaitStartTime < startTime ? startTime : item.WaitStartTime;
                         for (; sTime < item.WaitEndTime;)
@@ -1300,9 +1319,10 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                     dic.Add(sTime, new Dictionary<string, TimeSpan>() { { "UpStream", TimeSpan.Zero }, { "DownStream", TimeSpan.Zero } });
                 }
                 // Two-pointer walk. ui and di carry over between buckets, so each wait is visited
-                // once. It assumes waits are in start order and none start before the first
-                // bucket. The first wait that does not start inside the current bucket ends that
-                // bucket's scan.
+                // once. It assumes waits are in start order. A wait that starts before the current
+                // bucket (before the first one, when startTime is past the Gradation minute) keeps
+                // only its part inside the bucket, or is passed over when it ends before it. The
+                // first wait that starts after the current bucket ends that bucket's scan.
                 int ui = 0, di = 0;
                 for (int i = 0; i < dic.Count; i++)
                 {
@@ -1310,6 +1330,7 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                     for (; ui < uResults.Count; ui++)
                     {
                         var work = uResults[ui];
+                        if (work.WaitStartTime < item.Key && work.WaitEndTime > item.Key) work.WaitStartTime = item.Key;
                         if (work.WaitStartTime >= item.Key && work.WaitStartTime < item.Key.AddHours(1))
                         {
                             if (work.WaitEndTime <= item.Key.AddHours(1))
@@ -1329,12 +1350,13 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                                 item.Value["UpStream"] += work.WaitEndTime.Value - work.WaitStartTime;
                             }
                         }
-                        else break;
+                        else if (work.WaitStartTime >= item.Key) break;
                     }
 
                     for (; di < dResults.Count; di++)
                     {
                         var work = dResults[di];
+                        if (work.WaitStartTime < item.Key && work.WaitEndTime > item.Key) work.WaitStartTime = item.Key;
                         if (work.WaitStartTime >= item.Key && work.WaitStartTime < item.Key.AddHours(1))
                         {
                             if (work.WaitEndTime <= item.Key.AddHours(1))
@@ -1349,7 +1371,7 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                                 item.Value["DownStream"] += work.WaitEndTime.Value - work.WaitStartTime;
                             }
                         }
-                        else break;
+                        else if (work.WaitStartTime >= item.Key) break;
                     }
                 }
 
