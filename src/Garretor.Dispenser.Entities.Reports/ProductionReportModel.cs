@@ -13,6 +13,11 @@ namespace Garretor.Dispenser.Entities.Reports
 
         public string CurrentTime { get; set; }
 
+        /// <summary>
+        /// The older twin's queries name the row's hour CurrentHour: it is the same CurrentTime.
+        /// </summary>
+        public string CurrentHour { get => CurrentTime; set => CurrentTime = value; }
+
         public int ResultOK { get; set; }
 
         public int ResultNG { get; set; }

@@ -25,6 +25,7 @@ namespace Garretor.Dispenser.UI.Tests
     {
         private static readonly Control Invoker = StartUiThread();
         private readonly string _dbFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
+        private readonly UcProductionReport _report;
 
         public ReportApp(string gradation = "00")
         {
@@ -39,12 +40,16 @@ namespace Garretor.Dispenser.UI.Tests
                 form.Show();
                 return form;
             });
-            Report = OnUi(() => Form.Controls.OfType<UcProductionReport>().Single());
+            _report = OnUi(() => Form.Controls.OfType<UcProductionReport>().Single());
+            Report = _report;
         }
 
         public FrmMain Form { get; }
 
-        public UcProductionReport Report { get; }
+        /// <summary>
+        /// The report the tests drive: the main window's, or its older twin after UseTwin.
+        /// </summary>
+        public UserControl Report { get; private set; }
 
         public ProcessUPHManager Manager => GlobalManager.Instance.GetManager<ProcessUPHManager>("ProcessUPHManager");
 
@@ -71,6 +76,17 @@ namespace Garretor.Dispenser.UI.Tests
             }
         }
 
+        public void UseTwin()
+        {
+            Report = OnUi(() =>
+            {
+                var twin = new UcProductionReportBackup { Dock = DockStyle.Fill };
+                Form.Controls.Add(twin);
+                twin.BringToFront();
+                return twin;
+            });
+        }
+
         public void Execute(string sql, object parms = null)
         {
             GlobalManager.Instance.FreeSql.Ado.ExecuteNonQuery(sql, parms);
@@ -82,10 +98,10 @@ namespace Garretor.Dispenser.UI.Tests
                 new { Time = groupStart, Group = groupStart.ToString("HHmm"), OK = ok, NG = ng });
         }
 
-        public void AddWait(LinkType linkType, DateTime start, DateTime end)
+        public void AddWait(LinkType linkType, DateTime start, DateTime end, DateTime? created = null)
         {
-            Execute("INSERT INTO LinkWaitEntity (CreationTime, LinkType, WaitStartTime, WaitEndTime) VALUES (@Start, @LinkType, @Start, @End)",
-                new { LinkType = linkType, Start = start, End = end });
+            Execute("INSERT INTO LinkWaitEntity (CreationTime, LinkType, WaitStartTime, WaitEndTime) VALUES (@Created, @LinkType, @Start, @End)",
+                new { Created = created ?? start, LinkType = linkType, Start = start, End = end });
         }
 
         public void AddStatus(DateTime time, EQPStatusType status)
@@ -95,7 +111,7 @@ namespace Garretor.Dispenser.UI.Tests
 
         public T Field<T>(string name)
         {
-            return (T)typeof(UcProductionReport).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Report);
+            return (T)Report.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Report);
         }
 
         public void SetRange(DateTime start, DateTime end)
@@ -169,7 +185,7 @@ namespace Garretor.Dispenser.UI.Tests
             // The report never leaves the language event, as the program holds one for its whole
             // life; the tests make one each, so a closed one is taken off here.
             GlobalInternationalizationManager.Language.OnLanguageChanged -=
-                (EventHandler<string>)Delegate.CreateDelegate(typeof(EventHandler<string>), Report, "Language_OnLanguageChanged");
+                (EventHandler<string>)Delegate.CreateDelegate(typeof(EventHandler<string>), _report, "Language_OnLanguageChanged");
             OnUi(() =>
             {
                 foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Close();

@@ -28,6 +28,18 @@ namespace Garretor.Dispenser.UI.Tests
                 Assert.Equal(new[] { 1, 1, 0, 2 }, rows.ConvertAll(r => r.ResultOK));
                 Assert.Equal(new[] { 0, 1, 0, 1 }, rows.ConvertAll(r => r.ResultNG));
 
+                // Parts after midnight, before the Gradation minute, belong to the day before's 23:30.
+                foreach (var part in new[] { Tuple.Create(23.75, 1), Tuple.Create(24.25, 0) })
+                {
+                    var end = Day.AddHours(part.Item1);
+                    app.Execute("INSERT INTO ProcessDataEntity (CreationTime, ProcessStartTime, ProcessEndTime, ProcessResult) VALUES (@End, @Start, @End, @Result)",
+                        new { Start = end.AddMinutes(-1), End = end, Result = part.Item2 });
+                }
+                rows = app.Search(Day.AddHours(22.5), Day.AddHours(25.5));
+                Assert.Equal(new[] { "22:30", "23:30", "00:30", "Total" }, rows.ConvertAll(r => r.CurrentTime));
+                Assert.Equal(new[] { 0, 1, 0, 1 }, rows.ConvertAll(r => r.ResultOK));
+                Assert.Equal(new[] { 0, 1, 0, 1 }, rows.ConvertAll(r => r.ResultNG));
+
                 app.AddUPH(Day.AddHours(8.5), 5, 0);
                 rows = app.Search(Day.AddHours(7.5), Day.AddHours(10.5));
                 Assert.Equal(new[] { 0, 5, 0, 5 }, rows.ConvertAll(r => r.ResultOK));
@@ -50,6 +62,20 @@ namespace Garretor.Dispenser.UI.Tests
         }
 
         [Fact]
+        public void WaitStartingBeforeTheFirstGradationBucketKeepsItsPartAndTheLaterWaitsCount()
+        {
+            using (var app = new ReportApp("30"))
+            {
+                app.AddWait(LinkType.UpStream, Day.AddHours(8).AddMinutes(15), Day.AddHours(8).AddMinutes(45));
+                app.AddWait(LinkType.UpStream, Day.AddHours(9), Day.AddHours(9).AddMinutes(10));
+                var rows = app.Search(Day.AddHours(8).AddMinutes(10), Day.AddHours(10.5));
+
+                Assert.Equal(new[] { "08:30", "09:30", "Total" }, rows.ConvertAll(r => r.CurrentTime));
+                Assert.Equal(new[] { 25.0, 0, 25 }, rows.ConvertAll(r => r.UpStreamWait.TotalMinutes));
+            }
+        }
+
+        [Fact]
         public void StatusChangesGiveIdleRunningAndEfficiency()
         {
             using (var app = new ReportApp())
@@ -65,6 +91,30 @@ namespace Garretor.Dispenser.UI.Tests
                 Assert.Equal(new[] { 30.0, 20, 0 }, rows.GetRange(0, 3).ConvertAll(r => r.IdleTime.TotalMinutes));
                 Assert.Equal(new[] { 30.0, 30, 60 }, rows.GetRange(0, 3).ConvertAll(r => r.RunningTime.TotalMinutes));
                 Assert.Equal(new[] { 50.0, 50, 100 }, rows.GetRange(0, 3).ConvertAll(r => r.Efficency));
+            }
+        }
+
+        [Fact]
+        public void TwinCountsItsHoursTakesTheStatusInForceAndExtendsOverlappingWaits()
+        {
+            using (var app = new ReportApp())
+            {
+                app.UseTwin();
+                app.AddUPH(Day.AddHours(8), 10, 0);
+                app.AddStatus(Day.AddHours(6.5), EQPStatusType.NormalOperation);
+                app.AddStatus(Day.AddHours(7.5), EQPStatusType.Running);
+                // The 08:50 wait is dropped as the later-made 08:20 one starts before its end; the
+                // 08:20 one then runs 10 min past the 08:00 one.
+                app.AddWait(LinkType.UpStream, Day.AddHours(8), Day.AddHours(8.5));
+                app.AddWait(LinkType.UpStream, Day.AddHours(8).AddMinutes(50), Day.AddHours(8).AddMinutes(55));
+                app.AddWait(LinkType.UpStream, Day.AddHours(8).AddMinutes(20), Day.AddHours(8).AddMinutes(40), Day.AddHours(9));
+                var rows = app.Search(Day.AddHours(7), Day.AddHours(10));
+
+                Assert.Equal(new[] { "07", "08", "09", "Total" }, rows.ConvertAll(r => r.CurrentTime));
+                Assert.Equal(new[] { 0, 10, 0, 10 }, rows.ConvertAll(r => r.ResultOK));
+                Assert.Equal(new[] { 30.0, 0, 0, 30 }, rows.ConvertAll(r => r.IdleTime.TotalMinutes));
+                Assert.Equal(new[] { 30.0, 60, 60, 150 }, rows.ConvertAll(r => r.RunningTime.TotalMinutes));
+                Assert.Equal(new[] { 0.0, 40, 0, 40 }, rows.ConvertAll(r => r.UpStreamWait.TotalMinutes));
             }
         }
 

@@ -265,10 +265,14 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                     else
                     {
                         // Any other choice picks the shift the current time falls in: day if
-                        // inside the day window, otherwise night.
+                        // inside the day window, otherwise night, tonight's once the day is over.
                         if (now >= dayWorkStartTime && now <= dayWorkEndTime)
                         {
                             SetDtpDateTime(dayWorkStartTime, dayWorkEndTime);
+                        }
+                        else if (now > dayWorkEndTime)
+                        {
+                            SetDtpDateTime(nightWorkStartTime.AddDays(1), nightWorkEndTime.AddDays(1));
                         }
                         else
                         {
@@ -410,7 +414,7 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                         this.BeginInvoke(() =>
                         {
                             // A null result means the range was invalid or building failed, and a
-                            // message has already been shown.
+                            // message has already been shown: BtnChart comes back at once.
                             if (task.Result != null)
                             {
                                 // An open chart window is reused and reloaded rather than opening
@@ -430,6 +434,7 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                                     frmProductionReportChart.Show(this.ParentForm);
                                 }
                             }
+                            else this.BtnChart.Enabled = true;
                         });
                     });
                 });
@@ -537,11 +542,11 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                     var runList = eqpStatusList.Where(w => w.Status.Equals(Enums.EQPStatusType.Running) && w.StartTime >= sTime && w.EndTime <= eTime).ToList();//该时间段获取运行列表
                     TimeSpan idleTime = TimeSpan.FromMilliseconds((long)idleList.Sum(s => s.DurationTimeSpan.TotalMilliseconds));//该时间段待机时间和
                     TimeSpan runningTime = TimeSpan.FromMilliseconds((long)runList.Sum(s => s.DurationTimeSpan.TotalMilliseconds));//该时间段运行时间和
-                    // This is the part of the hour covered by neither Running nor Idle. The report
-                    // shows it in the "本机待机" column, and running + idle goes in the "运行时间" column.
-                    // Example: running 40 min and idle 15 min give 5 min here and 55 min running.
-                    // Efficiency is then 55 / (5 + 55) = 91.67.
-                    TimeSpan errorTime = new TimeSpan(1, 0, 0) - runningTime - idleTime;//该时间段报错时间和
+                    // This is the part of the hour inside the range covered by neither Running nor
+                    // Idle. The report shows it in the "本机待机" column, and running + idle goes in
+                    // the "运行时间" column. Example: running 40 min and idle 15 min give 5 min here and
+                    // 55 min running. Efficiency is then 55 / (5 + 55) = 91.67.
+                    TimeSpan errorTime = (eTime < endTime ? eTime : endTime) - (sTime > startTime ? sTime : startTime) - runningTime - idleTime;//该时间段报错时间和
 
                     // Matches the hourly count row by date and two-digit hour. Hours with no row
                     // get a zero-count row, so the grid always has one row per hour in the range.
@@ -782,6 +787,14 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
         {
             try
             {
+                // The event may arrive off the UI thread: the rows are read and changed on it,
+                // where the report loop refills them.
+                if (this.DgvMain.InvokeRequired)
+                {
+                    this.DgvMain.BeginInvoke(() => ProcessUPHManager_OnHourUPHRefresh(sender, e));
+                    return;
+                }
+
                 // Finds the grid row for the reported hour by matching "yyyy-MM-dd" and the
                 // two-digit "HH" string that the report loop writes into CurrentDate and
                 // CurrentTime.
@@ -802,8 +815,6 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                     total.ResultNG = _dataList.Take(_dataList.Count - 1).Sum(s => s.ResultNG);
                     total.Yield = GetYield(total.ResultOK, total.ResultNG);
 
-                    // The event may arrive off the UI thread, so the grid refresh is marshalled to
-                    // it.
                     this.DgvMain.BeginInvoke(() =>
                     {
                         _dataList.ResetBindings();
@@ -867,8 +878,7 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                 sw.Start();//计时开始
 
                 StringBuilder sb = new StringBuilder();
-                // Range is [StartTime, EndTime), in ascending time order, so later searches see
-                // the earliest record first.
+                // Range is [StartTime, EndTime), in ascending time order.
                 sb.Append("SELECT t.CurrentTime,t.Status FROM EQPCurrentStatusEntity t ")
                     .Append("WHERE t.CurrentTime >= @StartTime AND t.CurrentTime < @EndTime ")
                     .Append("ORDER BY t.CurrentTime ASC");
@@ -913,9 +923,10 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                 for (DateTime dt = intStartTime; dt <= endTime.AddHours(1); dt = dt.AddHours(1))
                 {
                     DateTime tmpTime = DateTime.Parse($"{dt:yyyy-MM-dd HH}:00:00");
-                    // Because the list is ascending, this picks the earliest record at or before
-                    // the hour. An hour earlier than every record gets no point.
-                    var tmp = list.FirstOrDefault(f => f.CurrentTime <= tmpTime);
+                    // Because the list is ascending, this picks the latest record at or before
+                    // the hour, the status in force there. An hour earlier than every record gets
+                    // no point.
+                    var tmp = list.LastOrDefault(f => f.CurrentTime <= tmpTime);
                     if (tmp != null)
                     {
                         newList.Add(new Entities.EQPStatuses.EQPCurrentStatusEntity() { CurrentTime = tmpTime, Status = tmp.Status });
@@ -1071,13 +1082,13 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                 #region 按小时分割
 
                 #region actTime
-                // Folds a wait piece into the group's last entry when both start in the same clock
-                // hour, so each hour ends up with one combined entry. A piece starting in a new
-                // hour opens a new entry.
+                // Folds a wait piece into the group's last entry when both start in the same hour
+                // of the same day, so each hour ends up with one combined entry. A piece starting
+                // in a new hour opens a new entry.
                 Action<LinkWaitModel, List<LinkWaitModel>> TimeAddWork = new Action<LinkWaitModel, List<LinkWaitModel>>((item, group) =>
                 {
                     var outLast = group.LastOrDefault();
-                    if (outLast != null && outLast.WaitStartTime.Hour == item.WaitStartTime.Hour)
+                    if (outLast != null && outLast.WaitStartTime.Date == item.WaitStartTime.Date && outLast.WaitStartTime.Hour == item.WaitStartTime.Hour)
                     {
                         // A gap before the new piece: the entry is extended to the piece's end,
                         // and only the piece's own length is added to the duration.
@@ -1090,8 +1101,8 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                             (item.WaitStartTime.BetweenEnd(outLast.WaitStartTime, outLast.WaitEndTime.Value))
                             && (item.WaitEndTime > outLast.WaitEndTime))
                         {
+                            outLast.DurationTimeSpan += (item.WaitEndTime - outLast.WaitEndTime);
                             outLast.WaitEndTime = item.WaitEndTime;
-                            outLast.DurationTimeSpan += (item.WaitEndTime - item.WaitEndTime);
                         }
                         else
                         {
@@ -1141,9 +1152,9 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                         }
                         else
                         {
-                            // Under an hour but crossing a whole hour. Example: 08:50–09:20 gives
-                            // 08:50–09:00 and 09:00–09:20.
-                            if (item.WaitEndTime?.Hour > item.WaitStartTime.Hour)//小于一个小时，处于两个整点之间时
+                            // Under an hour but crossing a whole hour, midnight too. Example:
+                            // 08:50–09:20 gives 08:50–09:00 and 09:00–09:20.
+                            if (item.WaitEndTime?.Hour > item.WaitStartTime.Hour || item.WaitEndTime?.Date > item.WaitStartTime.Date)//小于一个小时，处于两个整点之间时
                             {
                                 DateTime stime = item.WaitStartTime < startTime ? startTime : item.WaitStartTime;
                                 while (stime < item.WaitEndTime)
