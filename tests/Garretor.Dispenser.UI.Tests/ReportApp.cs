@@ -98,6 +98,15 @@ namespace Garretor.Dispenser.UI.Tests
                 new { Time = groupStart, Group = groupStart.ToString("HHmm"), OK = ok, NG = ng });
         }
 
+        /// <summary>
+        /// A part that took its last minute up to end, with ProcessResult 0 (OK) or 1 (NG).
+        /// </summary>
+        public void AddProcessData(DateTime end, int result)
+        {
+            Execute("INSERT INTO ProcessDataEntity (CreationTime, ProcessStartTime, ProcessEndTime, ProcessResult) VALUES (@End, @Start, @End, @Result)",
+                new { Start = end.AddMinutes(-1), End = end, Result = result });
+        }
+
         public void AddWait(LinkType linkType, DateTime start, DateTime end, DateTime? created = null)
         {
             Execute("INSERT INTO LinkWaitEntity (CreationTime, LinkType, WaitStartTime, WaitEndTime) VALUES (@Created, @LinkType, @Start, @End)",

@@ -19,9 +19,7 @@ namespace Garretor.Dispenser.UI.Tests
             {
                 foreach (var part in new[] { Tuple.Create(15, 0), Tuple.Create(45, 1), Tuple.Create(70, 0) })
                 {
-                    var end = Day.AddHours(8).AddMinutes(part.Item1);
-                    app.Execute("INSERT INTO ProcessDataEntity (CreationTime, ProcessStartTime, ProcessEndTime, ProcessResult) VALUES (@End, @Start, @End, @Result)",
-                        new { Start = end.AddMinutes(-1), End = end, Result = part.Item2 });
+                    app.AddProcessData(Day.AddHours(8).AddMinutes(part.Item1), part.Item2);
                 }
                 var rows = app.Search(Day.AddHours(7.5), Day.AddHours(10.5));
                 Assert.Equal(new[] { "07:30", "08:30", "09:30", "Total" }, rows.ConvertAll(r => r.CurrentTime));
@@ -29,12 +27,8 @@ namespace Garretor.Dispenser.UI.Tests
                 Assert.Equal(new[] { 0, 1, 0, 1 }, rows.ConvertAll(r => r.ResultNG));
 
                 // Parts after midnight, before the Gradation minute, belong to the day before's 23:30.
-                foreach (var part in new[] { Tuple.Create(23.75, 1), Tuple.Create(24.25, 0) })
-                {
-                    var end = Day.AddHours(part.Item1);
-                    app.Execute("INSERT INTO ProcessDataEntity (CreationTime, ProcessStartTime, ProcessEndTime, ProcessResult) VALUES (@End, @Start, @End, @Result)",
-                        new { Start = end.AddMinutes(-1), End = end, Result = part.Item2 });
-                }
+                app.AddProcessData(Day.AddHours(23.75), 1);
+                app.AddProcessData(Day.AddHours(24.25), 0);
                 rows = app.Search(Day.AddHours(22.5), Day.AddHours(25.5));
                 Assert.Equal(new[] { "22:30", "23:30", "00:30", "Total" }, rows.ConvertAll(r => r.CurrentTime));
                 Assert.Equal(new[] { 0, 1, 0, 1 }, rows.ConvertAll(r => r.ResultOK));
