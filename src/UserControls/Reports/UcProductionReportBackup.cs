@@ -100,7 +100,7 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                     BtnSearch.Click += BtnSearch_ClickAsync;
 
                     // The paging control calls LoadReportListAsync when the page changes. The page
-                    // model from line 97 is replaced by the control's own model, so both share one
+                    // model created above is replaced by the control's own model, so both share one
                     // state.
                     _ucReportPage = new UcReportPage(LoadReportListAsync) {Dock = DockStyle.Fill};
                     _reportPageModel = _ucReportPage.ReportPageModel;
@@ -1033,10 +1033,10 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                         && w.CreationTime <= endTime
                         && w.WaitStartTime != null
                         && w.WaitEndTime != null
-                        && w.LinkType == 0).ToSql();
+                        && w.LinkType == Enums.LinkType.UpStream).ToSql();
 
                 // The comparator removes duplicate waits before overlap handling.
-                var outUComeing = GlobalManager.Instance.FreeSql.Select<Entities.LinkWaits.LinkWaitEntity>()
+                var upStreamWaits = GlobalManager.Instance.FreeSql.Select<Entities.LinkWaits.LinkWaitEntity>()
                     .WithSql(sqlu)
                     .OrderBy(w => w.CreationTime).ToList<Entities.LinkWaits.LinkWaitModel>("LinkType,WaitStartTime,WaitEndTime")
                     .Distinct(new LinkWaitComparator()).ToList();
@@ -1050,7 +1050,7 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                         && w.WaitEndTime != null
                         && w.LinkType == Enums.LinkType.DownStream).ToSql();
 
-                var outDComeing = GlobalManager.Instance.FreeSql.Select<Entities.LinkWaits.LinkWaitEntity>()
+                var downStreamWaits = GlobalManager.Instance.FreeSql.Select<Entities.LinkWaits.LinkWaitEntity>()
                     .WithSql(sqld)
                     .OrderBy(w => w.CreationTime).ToList<Entities.LinkWaits.LinkWaitModel>("LinkType,WaitStartTime,WaitEndTime")
                     .Distinct(new LinkWaitComparator()).ToList();
@@ -1059,24 +1059,24 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                 #region 处理开始结束时间交叉
                 List<LinkWaitModel> errList = new List<LinkWaitModel>();
                 //上游
-                for (int i = 0; i < outUComeing.Count - 1; i++)
+                for (int i = 0; i < upStreamWaits.Count - 1; i++)
                 {
-                    if ((outUComeing[i].WaitEndTime > outUComeing[i + 1].WaitStartTime))
+                    if ((upStreamWaits[i].WaitEndTime > upStreamWaits[i + 1].WaitStartTime))
                     {
-                        errList.Add(outUComeing[i]);
+                        errList.Add(upStreamWaits[i]);
                     }
                 }
-                outUComeing.RemoveAll(x => errList.Contains(x));
+                upStreamWaits.RemoveAll(x => errList.Contains(x));
                 errList.Clear();
                 //下游
-                for (int i = 0; i < outDComeing.Count - 1; i++)
+                for (int i = 0; i < downStreamWaits.Count - 1; i++)
                 {
-                    if ((outDComeing[i].WaitEndTime > outDComeing[i + 1].WaitStartTime))
+                    if ((downStreamWaits[i].WaitEndTime > downStreamWaits[i + 1].WaitStartTime))
                     {
-                        errList.Add(outDComeing[i]);
+                        errList.Add(downStreamWaits[i]);
                     }
                 }
-                outDComeing.RemoveAll(x => errList.Contains(x));
+                downStreamWaits.RemoveAll(x => errList.Contains(x));
                 #endregion
 
                 #region 按小时分割
@@ -1197,12 +1197,12 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                 });
                 #endregion
 
-                outUComeing.ForEach(item =>
+                upStreamWaits.ForEach(item =>
                 {
                     TimeMergeWork(item, uResults);
                 });
 
-                outDComeing.ForEach(item =>
+                downStreamWaits.ForEach(item =>
                 {
                     TimeMergeWork(item, dResults);
                 });
