@@ -974,22 +974,22 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                 Stopwatch sw = new Stopwatch();
                 sw.Start();
 
-                var rCron = new StringBuilder();
-                rCron.Append("SELECT t.CurrentTime,t.Status FROM EQPCurrentStatusEntity t ");
-                rCron.Append("WHERE t.CurrentTime >= @StartTime AND t.CurrentTime < @EndTime ");
-                rCron.Append("ORDER BY t.CurrentTime ASC");
+                var rangeSql = new StringBuilder();
+                rangeSql.Append("SELECT t.CurrentTime,t.Status FROM EQPCurrentStatusEntity t ");
+                rangeSql.Append("WHERE t.CurrentTime >= @StartTime AND t.CurrentTime < @EndTime ");
+                rangeSql.Append("ORDER BY t.CurrentTime ASC");
                 var resultList = GlobalManager.Instance.FreeSql.Select<EQPCurrentStatusEntity>()
-                    .WithSql(rCron.ToString(), new { StartTime = startTime, EndTime = endTime })
+                    .WithSql(rangeSql.ToString(), new { StartTime = startTime, EndTime = endTime })
                     .ToList<EQPCurrentStatusEntity>("CurrentTime,Status");
 
                 // Fetches the last status change before startTime, so the range does not open with
                 // an unknown status.
-                var fCron = new StringBuilder();
-                fCron.Append("SELECT t.CurrentTime,t.Status FROM EQPCurrentStatusEntity t ");
-                fCron.Append("WHERE t.CurrentTime < @StartTime ");
-                fCron.Append("ORDER BY t.Id DESC LIMIT 1");
+                var firstSql = new StringBuilder();
+                firstSql.Append("SELECT t.CurrentTime,t.Status FROM EQPCurrentStatusEntity t ");
+                firstSql.Append("WHERE t.CurrentTime < @StartTime ");
+                firstSql.Append("ORDER BY t.Id DESC LIMIT 1");
                 var firstList = GlobalManager.Instance.FreeSql.Select<EQPCurrentStatusEntity>()
-                    .WithSql(fCron.ToString(), new { StartTime = startTime })
+                    .WithSql(firstSql.ToString(), new { StartTime = startTime })
                     .ToList<EQPCurrentStatusEntity>("CurrentTime,Status");
                 if (firstList.Count > 0)
                 {
