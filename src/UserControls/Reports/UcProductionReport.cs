@@ -171,7 +171,6 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                 CbbWork.DataSource = workListCH;
                 // The previous list is cleared only after the combo has been given the new one.
                 workList.Clear();
-                workList = null;
 
                 ColRowNum.HeaderText = GlobalInternationalizationManager.Language.Get(LangModule, nameof(UcProductionReport), nameof(ColRowNum));
                 ColCurrentDate.HeaderText = GlobalInternationalizationManager.Language.Get(LangModule, nameof(UcProductionReport), nameof(ColCurrentDate));
@@ -715,7 +714,7 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                 List<ProductionReportModel> chartList = new List<ProductionReportModel>();
                 int pCount = _reportPageModel.PreviousCount;
                 int rNum = 1;
-                DateTime intStartTime = DateTime.Parse($"{startTime:yyyy-MM-dd HH}: {GlobalManager.Instance.DispConfig.Work.Gradation} :00");
+                DateTime intStartTime = DateTime.Parse($"{startTime:yyyy-MM-dd HH}:{GlobalManager.Instance.DispConfig.Work.Gradation}:00");
                 for (DateTime dt = intStartTime; dt < endTime; dt = dt.AddHours(1))
                 {
                     string iDate = dt.ToString("yyyy-MM-dd");
@@ -1188,7 +1187,7 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                         var eTimeNow = DateTime.Now < endTime ? DateTime.Now : endTime;
                         for (; sTime < endTime;)
                         {
-                            var eTime = DateTime.Parse($"{sTime.AddHours(1):yyyy-MM-dd HH}: {GlobalManager.Instance.DispConfig.Work.Gradation} :00");
+                            var eTime = DateTime.Parse($"{sTime.AddHours(1):yyyy-MM-dd HH}:{GlobalManager.Instance.DispConfig.Work.Gradation}:00");
                             eTime = eTime < eTimeNow ? eTime : eTimeNow;
                             TimeAddWork(new LinkWaitModel()
                             {
@@ -1220,7 +1219,7 @@ namespace Garretor.Dispenser.UI.UserControls.Reports
                         var sTime = item.WaitStartTime < startTime ? startTime : item.WaitStartTime;
                         for (; sTime < item.WaitEndTime;)
                         {
-                            var eTime = DateTime.Parse($"{sTime.AddHours(1):yyyy-MM-dd HH}: {GlobalManager.Instance.DispConfig.Work.Gradation} :00");
+                            var eTime = DateTime.Parse($"{sTime.AddHours(1):yyyy-MM-dd HH}:{GlobalManager.Instance.DispConfig.Work.Gradation}:00");
                             eTime = eTime < item.WaitEndTime ? eTime : item.WaitEndTime.Value;
                             TimeAddWork(new LinkWaitModel()
                             {
